@@ -56,7 +56,7 @@ public GameObject _LFBg,_title,_retryBtn,_moregames,_homeBtn;
 					}
 					// The reload goes through the Loading scene. For example, level 7 loads
 					// "level7".
-					Loading.levelName = "level"+Status.currentlevel;
+					Loading.levelName = "level"+num;
 					Application.LoadLevel("Loading");
 				}
 			}
