@@ -16,12 +16,12 @@ public class LevelCompletPage : MonoBehaviour {
 		iTween.FadeFrom(_LCBg.gameObject,iTween.Hash("alpha", 0, "time", 1f, "delay", 0.1, "easetype", "easeIn"));
 		// MoveFrom starts each widget at the given coordinate and tweens it back to where it sits
 		// in the scene, so the widgets slide in.
-		iTween.MoveFrom(_title.gameObject,iTween.Hash("y", 10,"time", 1, "delay", 0.1, "esetype", "easeIn"));
-		iTween.MoveFrom(_nextBtn.gameObject,iTween.Hash("x", 10,"time", 1, "delay", 0.1, "esetype", "easeIn"));
-		iTween.MoveFrom(_moregames.gameObject,iTween.Hash("y", -10,"time", 1, "delay", 0.7, "esetype", "easeIn"));
-		iTween.MoveFrom(_homeBtn.gameObject,iTween.Hash("y", -10,"time", 1, "delay", 0.7, "esetype", "easeIn"));
+		iTween.MoveFrom(_title.gameObject,iTween.Hash("y", 10,"time", 1, "delay", 0.1, "easetype", "easeIn"));
+		iTween.MoveFrom(_nextBtn.gameObject,iTween.Hash("x", 10,"time", 1, "delay", 0.1, "easetype", "easeIn"));
+		iTween.MoveFrom(_moregames.gameObject,iTween.Hash("y", -10,"time", 1, "delay", 0.7, "easetype", "easeIn"));
+		iTween.MoveFrom(_homeBtn.gameObject,iTween.Hash("y", -10,"time", 1, "delay", 0.7, "easetype", "easeIn"));
 		
-		iTween.MoveFrom(_shareBtn.gameObject,iTween.Hash("x", 10, "time", 1, "delay", 0.8, "esetype", "easeIn"));
+		iTween.MoveFrom(_shareBtn.gameObject,iTween.Hash("x", 10, "time", 1, "delay", 0.8, "easetype", "easeIn"));
 		
 		print(Status.pointsScore + " : StatuspointsScore");
 		

@@ -10,10 +10,10 @@ public GameObject _LFBg,_title,_retryBtn,_moregames,_homeBtn;
 	
 	void  Start (){
 		iTween.FadeFrom(_LFBg.gameObject,iTween.Hash("alpha", 0, "time", 1f, "delay", 0.1, "easetype", "easeIn"));
-		iTween.MoveFrom(_title.gameObject,iTween.Hash("y", 10f, "time", 1,"delay", 0.3, "esetype", "easeIn"));
-		iTween.MoveFrom(_retryBtn.gameObject,iTween.Hash("x", 10f, "time", 1,"delay", 0.5, "esetype", "easeIn"));
-		iTween.MoveFrom(_moregames.gameObject,iTween.Hash("y", -10,"time", 1, "delay", 0.7, "esetype", "easeIn"));
-		iTween.MoveFrom(_homeBtn.gameObject,iTween.Hash("y", -10,"time", 1, "delay", 0.8, "esetype", "easeIn"));
+		iTween.MoveFrom(_title.gameObject,iTween.Hash("y", 10f, "time", 1,"delay", 0.3, "easetype", "easeIn"));
+		iTween.MoveFrom(_retryBtn.gameObject,iTween.Hash("x", 10f, "time", 1,"delay", 0.5, "easetype", "easeIn"));
+		iTween.MoveFrom(_moregames.gameObject,iTween.Hash("y", -10,"time", 1, "delay", 0.7, "easetype", "easeIn"));
+		iTween.MoveFrom(_homeBtn.gameObject,iTween.Hash("y", -10,"time", 1, "delay", 0.8, "easetype", "easeIn"));
 			// The last tween ends at 0.8 + 1 = 1.8 s, before this ad.
 			Invoke ("ShowAd", 2.5f);
 		

@@ -19,10 +19,10 @@ public class SettingPage : MonoBehaviour {
 		
 		iTween.FadeFrom(_logoBg.gameObject, iTween.Hash("alpha",0,"time",0.8f,"delay",0.1));
 		
-		iTween.MoveFrom(_title.gameObject, iTween.Hash("y",10,"time",1,"delay",.1, "esetype","easeIn"));
-		iTween.MoveFrom(_moregames.gameObject, iTween.Hash("y",-10,"time",1,"delay",.4, "esetype","easeIn"));
-		iTween.MoveFrom(_homebtn.gameObject, iTween.Hash("y",-10,"time",1,"delay",.4, "esetype","easeIn"));
-		iTween.MoveFrom(_soundBtn.gameObject, iTween.Hash("y",-10,"time",1,"delay",.6, "esetype","easeIn"));
+		iTween.MoveFrom(_title.gameObject, iTween.Hash("y",10,"time",1,"delay",.1, "easetype","easeIn"));
+		iTween.MoveFrom(_moregames.gameObject, iTween.Hash("y",-10,"time",1,"delay",.4, "easetype","easeIn"));
+		iTween.MoveFrom(_homebtn.gameObject, iTween.Hash("y",-10,"time",1,"delay",.4, "easetype","easeIn"));
+		iTween.MoveFrom(_soundBtn.gameObject, iTween.Hash("y",-10,"time",1,"delay",.6, "easetype","easeIn"));
 	}
 	
 	// Update is called once per frame

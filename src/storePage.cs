@@ -26,9 +26,9 @@ public class StorePage : MonoBehaviour {
 		iTween.FadeFrom(_storeBg.gameObject,iTween.Hash("alpha",0,"time",1.0f,"delay",0.1,"easetype","easeIn"));
 		
 		iTween.MoveFrom(_title.gameObject,iTween.Hash("y",10.0f,"time",0.3f,"delay",0.2,"easetype","easeIn"));
-		iTween.MoveFrom(_storebtns.gameObject,iTween.Hash("x",15,"time",1,"delay",.3, "esetype","easeIn"));
-		iTween.MoveTo(_homeBtn.gameObject,iTween.Hash("y",-3.19,"time",1,"delay",.7, "esetype","easeIn"));
-		iTween.MoveTo(_moregames.gameObject,iTween.Hash("y",-3.19,"time",1,"delay",.8,"esetype","easeIn"));
+		iTween.MoveFrom(_storebtns.gameObject,iTween.Hash("x",15,"time",1,"delay",.3, "easetype","easeIn"));
+		iTween.MoveTo(_homeBtn.gameObject,iTween.Hash("y",-3.19,"time",1,"delay",.7, "easetype","easeIn"));
+		iTween.MoveTo(_moregames.gameObject,iTween.Hash("y",-3.19,"time",1,"delay",.8,"easetype","easeIn"));
 		checkLocks();
 		onTimeclick = false;
 	}
