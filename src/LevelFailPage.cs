@@ -5,7 +5,7 @@ using UnityEngine;
 /// home and more-games clicks.
 /// </summary>
 public class LevelFailPage : MonoBehaviour {
-bool levelFailBool;
+bool retryClicked;
 public GameObject _LFBg,_title,_retryBtn,_moregames,_homeBtn;
 	
 	void  Start (){
@@ -37,7 +37,7 @@ public GameObject _LFBg,_title,_retryBtn,_moregames,_homeBtn;
 				// Retry only sets a flag. The reload below runs in this same click, after the name
 				// checks.
 				if(hit.transform.name == "Retrybtn"){
-					levelFailBool = true;
+					retryClicked = true;
 				}
 				if(hit.transform.name == "homebtn"){
 					Application.LoadLevel("MenuPage");
@@ -46,9 +46,9 @@ public GameObject _LFBg,_title,_retryBtn,_moregames,_homeBtn;
 					print("more games...........");
 					GameConfigs.Instance.ShowMoreGames();
 				}
-				if(levelFailBool)
+				if(retryClicked)
 				{
-					levelFailBool = false;
+					retryClicked = false;
 					int num = PlayerPrefs.GetInt("currentlevel");
 					// Levels 1 to 12 keep their number. Only higher levels go through the table.
 					if (num > 12) {
