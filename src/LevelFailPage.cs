@@ -67,124 +67,124 @@ public GameObject _LFBg,_title,_retryBtn,_moregames,_homeBtn;
 	/// other input returns 1.
 	/// </summary>
 	int getLevelScene(int number){
-		int myNumber = 1;
+		int level = 1;
 		switch (number) {
 		case 13:
-				myNumber = 1;
+				level = 1;
 			break;
 		case 14:
-				myNumber =2;
+				level =2;
 			break;
 		case 15: 
-				myNumber = 3;
+				level = 3;
 			break;
 		case 16:
-				myNumber =4;
+				level =4;
 			break;
 		case 17:
-				myNumber = 1;
+				level = 1;
 			break;
 		case 18:
-				myNumber =  2;
+				level =  2;
 			break;
 		case 19:
-				myNumber = 3;
+				level = 3;
 			break;
 		case 20:
-				myNumber =4;
+				level =4;
 			break;
 		case 21:
-				myNumber = 1;
+				level = 1;
 			break;
 		case 22:
-				myNumber =  2;
+				level =  2;
 			break;
 		case 23:
-				myNumber = 4;
+				level = 4;
 			break;
 		case 24:
-				myNumber = 3;
+				level = 3;
 			break;
 		case 25 :
-				myNumber = 1;
+				level = 1;
 			break;
 		case 26:
-				myNumber = 3;
+				level = 3;
 			break;
 		case 27:
-				myNumber =2;
+				level =2;
 			break;
 		case 28:
-				myNumber = 4;
+				level = 4;
 			break;
 		
 		case 29: 
-				myNumber =5;
+				level =5;
 			break;
 		case 30:
-				myNumber =4;
+				level =4;
 			break;
 		case 31:
-				myNumber =  1;
+				level =  1;
 			break;
 		case 32:
-				myNumber = 2;
+				level = 2;
 			break;
 		case 33:
-				myNumber =3;
+				level =3;
 			break;
 		case 34:
-				myNumber =4;
+				level =4;
 			break;
 		case 35:
-				myNumber = 2;
+				level = 2;
 			break;
 		case 36:
-				myNumber = 3;
+				level = 3;
 			break;
 		case 37:
-				myNumber = 1;
+				level = 1;
 			break;
 		case 38:
-				myNumber = 4;
+				level = 4;
 			break;
 		case 39:
-				myNumber = 7;
+				level = 7;
 			break;
 		case 40:
-				myNumber = 3;
+				level = 3;
 			break;
 		case 41:
-				myNumber = 1;
+				level = 1;
 			break;
 		case 42:
-				myNumber = 2;
+				level = 2;
 			break;
 		case 43:
-				myNumber = 1;
+				level = 1;
 			break;
 		case 44:
-				myNumber = 4;
+				level = 4;
 			break;
 		case 45:
-				myNumber = 3;
+				level = 3;
 			break;
 		case 46:
-				myNumber = 2;
+				level = 2;
 			break;
 		case 47:
-				myNumber = 1;
+				level = 1;
 			break;
 		case 48:
-				myNumber = 3;
+				level = 3;
 			break;
 		case 49:
-				myNumber = 2;
+				level = 2;
 			break;
 		case 50:
-				myNumber = 1;
+				level = 1;
 			break;
 		}
-		return myNumber;
+		return level;
 	}
 }
